@@ -4,11 +4,12 @@ using System;
 public class Player
 {
     public static Player m_localPlayer;
+    public int m_updates;
 
     public Player() { m_localPlayer = this; }
 
     // The player's own per-frame work; the engine calls it by name.
-    private void Update() { }
+    private void Update() { m_updates++; }
 
     public void Message(MessageHud.MessageType type, string msg, int amount, object icon) { Console.WriteLine(msg); }
 }

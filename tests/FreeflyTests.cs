@@ -71,4 +71,11 @@ public class FreeflyTests
         Assert.Equal("Freefly: Enabled", Frame("f10", "page down"));
         Assert.Equal("Freefly Smoothness: 0.6", Frame("page up", "page down"));
     }
+
+    [Fact]
+    public void GamesOwnUpdateStillRuns()
+    {
+        Frame();
+        Assert.Equal(1, Player.m_localPlayer.m_updates);
+    }
 }

@@ -42,8 +42,8 @@ namespace Freefly.Patches
                     player.Message(MessageHud.MessageType.TopLeft, String.Format("Freefly Smoothness: {0}", Math.Round(GameCamera.instance.GetFreeFlySmoothness(),1)), 1, null);
                 }
             }
-            // Returning false makes Harmony skip the original Player.Update.
-            return false;
+            // Returning true lets the original Player.Update run.
+            return true;
         }
     }
 }
