@@ -42,15 +42,19 @@ namespace BepInEx.Configuration
     public class ConfigFile
     {
         readonly string path;
+        readonly FileIniDataParser parser = new FileIniDataParser();
+        readonly IniData data;
 
-        public ConfigFile(string path) { this.path = path; }
+        public ConfigFile(string path)
+        {
+            this.path = path;
+            data = File.Exists(path) ? parser.ReadFile(path) : new IniData();
+        }
 
         // Returns what the file holds for key under [section]; a missing key is written first,
         // with its default and description.
         public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, string description)
         {
-            var parser = new FileIniDataParser();
-            var data = File.Exists(path) ? parser.ReadFile(path) : new IniData();
             data.Sections.AddSection(section);
             var keys = data[section];
             if (!keys.ContainsKey(key))
